@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
-using NHibernate.Expression;
+using NHibernate.Criterion;
 using NHibernate;
 
-using System.Data.SqlClient;
 using System.Collections;
 
 namespace PerformanceComparison.NH

@@ -3,7 +3,7 @@ using System.Diagnostics;
 
 using PerformanceComparison.ADO;
 
-using System.Data.SqlClient;
+using System.Configuration;
 using System.Data;
 
 namespace PerformanceComparison.Test
@@ -16,7 +16,8 @@ namespace PerformanceComparison.Test
     {
         #region ITest Members
 
-        static string conn = "Server=TELREVO\\SQLEXPRESS;Database=test;Uid=sa;Pwd=YOUR_PASSWORD";
+        // The console program's connection-string setting, which the other approaches read too.
+        internal static string conn = ConfigurationManager.ConnectionStrings["PerformanceComparison"].ConnectionString;
 
         public long Execute(int repeatTimes)
         {

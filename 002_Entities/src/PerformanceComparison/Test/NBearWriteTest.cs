@@ -2,7 +2,6 @@ using System.Diagnostics;
 
 using PerformanceComparison.ADO;
 
-using System.Data.SqlClient;
 using NBear.Common;
 using NBear.Data;
 using Entities;
