@@ -1,11 +1,8 @@
 using System;
-using System.Text;
 
 using System.Data;
 
 using NBear.Common;
-using System.Xml.Serialization;
-using NBear.Common.Design;
 
 namespace Entities
 {
