@@ -10,7 +10,7 @@ fi
 read -r version cluster _ status _ < <(pg_lsclusters -h | head -n 1)
 [ "$status" = online ] || pg_ctlcluster "$version" "$cluster" start
 
-setting=$(grep -o 'connectionString="[^"]*"' 001_ConsoleApplication/src/ConsoleApplication/App.config)
+setting=$(grep -o 'connectionString="[^"]*"' src/ConsoleApplication/App.config)
 part() { echo "$setting" | sed -n "s/.*[\";]$1=\([^;\"]*\).*/\1/p"; }
 host=$(part Host) port=$(part Port) database=$(part Database) username=$(part Username) password=$(part Password)
 
