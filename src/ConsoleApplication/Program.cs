@@ -31,10 +31,10 @@ namespace ConsoleApplication
                 readTestResults[i] = new TestResult(arr[i], new ADOReadTest().Execute(arr[i]), new NBearReadTest().Execute(arr[i]), new NHReadTest().Execute(arr[i]), new IBatisReadTest().Execute(arr[i]));
                 Console.WriteLine(string.Format("Repeat Times:{0}  ADO.NET:{1}  NBear:{2}  NHibernate:{3}  IBatisNet:{4} ",
                 arr[i],
-                readTestResults[i].FirstTicks,
-                readTestResults[i].SecondTicks,
-                readTestResults[i].ThirdTicks,
-                readTestResults[i].FourthTicks));
+                readTestResults[i].FirstMilliseconds,
+                readTestResults[i].SecondMilliseconds,
+                readTestResults[i].ThirdMilliseconds,
+                readTestResults[i].FourthMilliseconds));
             }
 
             //预加载
@@ -54,10 +54,10 @@ namespace ConsoleApplication
                 writeTestResults[i] = new TestResult(arr[i], new ADOWriteTest().Execute(arr[i]), new NBearWriteTest().Execute(arr[i]), new NHWriteTest().Execute(arr[i]), new IBatisWriteTest().Execute(arr[i]));
                 Console.WriteLine(string.Format("Repeat Times:{0}  ADO.NET:{1}  NBear:{2}  NHibernate:{3}  IBatisNet:{4} ",
                 arr[i],
-                writeTestResults[i].FirstTicks,
-                writeTestResults[i].SecondTicks,
-                writeTestResults[i].ThirdTicks,
-                writeTestResults[i].FourthTicks));
+                writeTestResults[i].FirstMilliseconds,
+                writeTestResults[i].SecondMilliseconds,
+                writeTestResults[i].ThirdMilliseconds,
+                writeTestResults[i].FourthMilliseconds));
             }
 
             Console.ReadLine();

@@ -5,25 +5,25 @@
 public class TestResult
 {
     int repeatTimes;
-    long firstTicks;
-    long secondTicks;
-    long thirdTicks;
-    long fourthTicks;
-    public TestResult(int repeatTimes, long firstTicks, long secondTicks,long thirdTicks,long fourthTicks)
+    long firstMilliseconds;
+    long secondMilliseconds;
+    long thirdMilliseconds;
+    long fourthMilliseconds;
+    public TestResult(int repeatTimes, long firstMilliseconds, long secondMilliseconds,long thirdMilliseconds,long fourthMilliseconds)
     {
         this.repeatTimes = repeatTimes;
-        this.firstTicks = firstTicks;
-        this.secondTicks = secondTicks;
-        this.thirdTicks = thirdTicks;
-        this.fourthTicks = fourthTicks;
+        this.firstMilliseconds = firstMilliseconds;
+        this.secondMilliseconds = secondMilliseconds;
+        this.thirdMilliseconds = thirdMilliseconds;
+        this.fourthMilliseconds = fourthMilliseconds;
     }
 
     public int RepeatTimes{get {return repeatTimes;}}
     /// <summary>
     /// The values are printed under the "(ms)" headings.
     /// </summary>
-    public long FirstTicks { get { return firstTicks; } }
-    public long SecondTicks { get { return secondTicks; } }
-    public long ThirdTicks { get { return thirdTicks; } }
-    public long FourthTicks { get { return fourthTicks; } }
+    public long FirstMilliseconds { get { return firstMilliseconds; } }
+    public long SecondMilliseconds { get { return secondMilliseconds; } }
+    public long ThirdMilliseconds { get { return thirdMilliseconds; } }
+    public long FourthMilliseconds { get { return fourthMilliseconds; } }
 }
