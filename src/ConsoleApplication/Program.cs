@@ -9,7 +9,7 @@ namespace ConsoleApplication
         static void Main(string[] args)
         {
             int times = 2;
-            int[] arr = new int[] { 1, 2, 5, 10, 15 };
+            int[] repeatTimes = new int[] { 1, 2, 5, 10, 15 };
 
             //预加载
             new ADOReadTest().Execute(1);
@@ -20,17 +20,17 @@ namespace ConsoleApplication
             new IBatisReadTest().Execute(1);
 
             Console.WriteLine("Read Performance Comparison(ms)");
-            TestResult[] readTestResults = new TestResult[arr.Length];
-            for (int i = 0; i < arr.Length; i++)
+            TestResult[] readTestResults = new TestResult[repeatTimes.Length];
+            for (int i = 0; i < repeatTimes.Length; i++)
             {
-                // arr is rescaled in place, so the read rounds use 2, 4, 10, 20 and 30 repeats,
-                // and the write loop starts from these values.
-                arr[i] = arr[i] * times;
+                // repeatTimes is rescaled in place, so the read rounds use 2, 4, 10, 20 and 30
+                // repeats, and the write loop starts from these values.
+                repeatTimes[i] = repeatTimes[i] * times;
                 // Arguments run left to right, so the four approaches are timed one after another
                 // in column order.
-                readTestResults[i] = new TestResult(arr[i], new ADOReadTest().Execute(arr[i]), new NBearReadTest().Execute(arr[i]), new NHReadTest().Execute(arr[i]), new IBatisReadTest().Execute(arr[i]));
+                readTestResults[i] = new TestResult(repeatTimes[i], new ADOReadTest().Execute(repeatTimes[i]), new NBearReadTest().Execute(repeatTimes[i]), new NHReadTest().Execute(repeatTimes[i]), new IBatisReadTest().Execute(repeatTimes[i]));
                 Console.WriteLine(string.Format("Repeat Times:{0}  ADO.NET:{1}  NBear:{2}  NHibernate:{3}  IBatisNet:{4} ",
-                arr[i],
+                repeatTimes[i],
                 readTestResults[i].FirstMilliseconds,
                 readTestResults[i].SecondMilliseconds,
                 readTestResults[i].ThirdMilliseconds,
@@ -45,15 +45,15 @@ namespace ConsoleApplication
 
             times = 20;
             Console.WriteLine("Write Performance Comparison(ms)");
-            TestResult[] writeTestResults = new TestResult[arr.Length];
-            for (int i = 0; i < arr.Length; i++)
+            TestResult[] writeTestResults = new TestResult[repeatTimes.Length];
+            for (int i = 0; i < repeatTimes.Length; i++)
             {
                 // This multiplies the already doubled counts, so the write rounds use 40, 80, 200,
                 // 400 and 600 repeats.
-                arr[i] = arr[i] * times;
-                writeTestResults[i] = new TestResult(arr[i], new ADOWriteTest().Execute(arr[i]), new NBearWriteTest().Execute(arr[i]), new NHWriteTest().Execute(arr[i]), new IBatisWriteTest().Execute(arr[i]));
+                repeatTimes[i] = repeatTimes[i] * times;
+                writeTestResults[i] = new TestResult(repeatTimes[i], new ADOWriteTest().Execute(repeatTimes[i]), new NBearWriteTest().Execute(repeatTimes[i]), new NHWriteTest().Execute(repeatTimes[i]), new IBatisWriteTest().Execute(repeatTimes[i]));
                 Console.WriteLine(string.Format("Repeat Times:{0}  ADO.NET:{1}  NBear:{2}  NHibernate:{3}  IBatisNet:{4} ",
-                arr[i],
+                repeatTimes[i],
                 writeTestResults[i].FirstMilliseconds,
                 writeTestResults[i].SecondMilliseconds,
                 writeTestResults[i].ThirdMilliseconds,
